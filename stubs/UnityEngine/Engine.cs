@@ -23,6 +23,7 @@ namespace UnityEngine
 		/// <summary>Forgets every scene, object and pending call, for a fresh start.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject go in objects.ToArray()) DestroyNow(go);
 			objects.Clear();
 			coroutines.Clear();
 			toDestroy.Clear();
