@@ -57,6 +57,20 @@ public abstract class Play : IDisposable
 
 	protected static GameObject Obj(string name) { return GameObject.Find(name); }
 
+	/// <summary>The number the host gives the first control drawn with this skin.</summary>
+	protected static string Control(string skin) { return (GUI.Controls.FindIndex(c => c.skin == skin) + 1).ToString(); }
+
+	/// <summary>What the program prints while it runs the commands.</summary>
+	protected string Output(params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try { Do(commands); }
+		finally { Console.SetOut(console); }
+		return output.ToString();
+	}
+
 	/// <summary>First start in English, with coins added to the save and the menu opened again.</summary>
 	protected void StartWithCoins(int coins)
 	{
