@@ -284,3 +284,61 @@ public class LevelEndAndMenuTests : Play
 		Assert.True(Shows("Answer Survey"));
 	}
 }
+
+public class LevelWorldTests : Play
+{
+	[Fact]
+	public void PlatformsMobsAndBackgroundsMove()
+	{
+		Do("click English", "load Level1Grass");
+		float platform1 = Obj("Platform1").transform.position.y;
+		Do("hold " + Control("pinkRightSide"), "run 198", "release");
+		Assert.NotEqual(platform1, Obj("Platform1").transform.position.y);
+		Assert.InRange(Obj("Platform2").transform.position.x, 17.9f, 22.1f);
+		Assert.NotEqual(24f, Obj("Platform3").transform.position.x);
+		Assert.InRange(Obj("Platform4").transform.position.x, 25.9f, 30.1f);
+		Assert.Equal(-1, Obj("Mob").transform.localScale.x);
+		float near = Obj("Background1").transform.position.x, far = Obj("Background2").transform.position.x;
+		Assert.True(near < 0 && far < near);
+	}
+
+	[Fact]
+	public void EachWorldPlaysItsMusicAndCoinsTheirSound()
+	{
+		Do("click English");
+		string output = Output("load Cave1Level", "trigger Player Coin1");
+		Assert.Contains("[sound] audioCave", output);
+		Assert.Contains("[sound] coinSound", output);
+		Assert.Contains("[sound] audioMenu", Output("load StartScreen"));
+	}
+
+	[Fact]
+	public void EveryThirdDeathOrLevelEndShowsAnInterstitial()
+	{
+		Do("click English", "load Level1Grass");
+		string output = Output("trigger Player Spikes", "run 100", "trigger Player Spikes", "run 100");
+		Assert.DoesNotContain("interstitial shown", output);
+		Assert.Contains("[startapp] interstitial shown", Output("trigger Player Goal"));
+	}
+
+	[Fact]
+	public void ACoinCounterThatDisagreesWithItsCheckBansTheAccount()
+	{
+		Do("click English", "load Level1Grass", "trigger Player Coin1");
+		GameInformation.coins += 10;
+		Do("trigger Player Goal");
+		Assert.Equal("banned", PlayerPrefs.GetString("_accStatus"));
+		Assert.Equal(1, GameInformation.coinsLastLevel);
+	}
+
+	[Fact]
+	public void ShopFreeCoinsLevelStartDeathAndCompletionAreReported()
+	{
+		Do("click English", "click Shop", "click Back", "click 750+ Free Coins", "load Level1Grass", "trigger Player Spikes", "run 100", "trigger Player Coin1", "trigger Player Goal");
+		Assert.Contains("Shop:StartScreen:coins=0", GA.API.Design.Events);
+		Assert.Contains("ButtonFreeCoins:StartScreen:AdsWithReward=0", GA.API.Design.Events);
+		Assert.Contains("StartLevel:Level1Grass=1", GA.API.Design.Events);
+		Assert.Contains("Died:Level1Grass:Spikes=0", GA.API.Design.Events);
+		Assert.Contains("Completed:Level1Grass:Coins=1", GA.API.Design.Events);
+	}
+}

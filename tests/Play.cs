@@ -16,7 +16,7 @@ public abstract class Play : IDisposable
 {
 	protected readonly Host host;
 	protected readonly LoadSaveData save = new LoadSaveData();
-	readonly string folder = Directory.CreateTempSubdirectory("game-test").FullName;
+	protected readonly string folder = Directory.CreateTempSubdirectory("game-test").FullName;
 
 	static Play()
 	{
