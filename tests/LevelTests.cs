@@ -8,12 +8,6 @@ public class LevelTests : Play
 	Player player { get { return Obj("Player").GetComponent<Player>(); } }
 	Rigidbody2D body { get { return Obj("Player").rigidbody2D; } }
 
-	void Level(string name, params string[] commands)
-	{
-		Do("click English", "load " + name);
-		Do(commands);
-	}
-
 	[Fact]
 	public void TouchControlsMoveJumpAttackAndPause()
 	{
@@ -84,12 +78,6 @@ public class LevelTests : Play
 
 public class LevelPickupAndHazardTests : Play
 {
-	void Level(string name, params string[] commands)
-	{
-		Do("click English", "load " + name);
-		Do(commands);
-	}
-
 	[Fact]
 	public void CoinsAndStarsCountIntoTheBarAndAChestScattersItsCoins()
 	{
@@ -158,12 +146,6 @@ public class LevelPickupAndHazardTests : Play
 
 public class LevelEndAndMenuTests : Play
 {
-	void Level(string name, params string[] commands)
-	{
-		Do("click English", "load " + name);
-		Do(commands);
-	}
-
 	int NewLabels() { return GUI.Controls.FindAll(c => c.text == "New").Count; }
 
 	[Fact]

@@ -52,6 +52,13 @@ public abstract class Play : IDisposable
 		foreach (string command in commands) host.Execute(command);
 	}
 
+	/// <summary>First start in English, then the level and the commands.</summary>
+	protected void Level(string name, params string[] commands)
+	{
+		Do("click English", "load " + name);
+		Do(commands);
+	}
+
 	/// <summary>A control with this text was drawn in the last frame.</summary>
 	protected static bool Shows(string text) { return GUI.Controls.Exists(c => c.text == text); }
 

@@ -133,6 +133,20 @@ public class StartScreenTests : Play
 	}
 
 	[Fact]
+	public void AdsAreSetUpAndPollfishPausesAndResumesTheGame()
+	{
+		Do("click English");
+		Assert.Equal("VideoReceived", GameInformation.adUnityStatus);
+		Assert.Equal("SurveyReceived", GameInformation.pollfishStatus);
+		Do("click 750+ Free Coins", "click Answer (1)", "send InitializePollfish OnApplicationPause true");
+		Assert.Equal(string.Empty, GameInformation.pollfishStatus);
+		Assert.Equal(0f, Time.timeScale);
+		Do("send InitializePollfish OnApplicationPause false");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("SurveyReceived", GameInformation.pollfishStatus);
+	}
+
+	[Fact]
 	public void TheBackKeyEndsTheProgram()
 	{
 		Do("press Escape");

@@ -82,8 +82,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public IEnumerable<Component> Components { get { return components; } }
-
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Engine.objects)

@@ -80,7 +80,7 @@ namespace UnityEngine
 		/// <summary>An animation event: the method is sent to the object when the value turns to v.</summary>
 		public void AddEvent(string parameter, int v, string method) { events[(parameter, v)] = method; }
 
-		public int GetInteger(string parameter) { return values.TryGetValue(parameter, out int v) ? v : 0; }
+		int GetInteger(string parameter) { return values.TryGetValue(parameter, out int v) ? v : 0; }
 
 		public void SetInteger(string parameter, int value)
 		{
@@ -95,7 +95,6 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position;
-		public int fingerId;
 	}
 
 	/// <summary>Held touches and keys are set by the host; a pressed key is down for one frame and up
@@ -117,7 +116,7 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) { down.Add(key); }
 
 		/// <summary>A touch at a screen point, with the origin at the bottom-left.</summary>
-		public static void HoldTouch(Vector2 position) { touchList.Add(new Touch { position = position, fingerId = touchList.Count }); }
+		public static void HoldTouch(Vector2 position) { touchList.Add(new Touch { position = position }); }
 		public static void ReleaseTouches() { touchList.Clear(); }
 
 		internal static void EndFrame()
