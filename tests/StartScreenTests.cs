@@ -64,10 +64,13 @@ public class StartScreenTests : Play
 	}
 
 	[Fact]
-	public void TooFewCoinsForAnItemOpensTheFreeCoinsPrompt()
+	public void TooFewCoinsBuyNothingAndForAnItemOpenTheFreeCoinsPrompt()
 	{
-		StartWithCoins(100);
-		Do("click Shop", "click item1", "click Buy");
+		StartWithCoins(50);
+		Do("click Shop", "click Upgrades", "click upgrade2", "click Buy");
+		Assert.Equal(0, GameInformation.upgradeBought[1]);
+		Assert.Equal(50, GameInformation.coinsTotal);
+		Do("click Back", "click Items", "click item1", "click Buy");
 		Assert.True(Shows("Do you want to complete little tasks to get free coins?"));
 		Assert.Equal(0, GameInformation.itemBought[0]);
 		Do("click Yes");
