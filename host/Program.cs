@@ -13,7 +13,7 @@ public static class Program
 		{
 			bool goOn;
 			try { goOn = host.Execute(line); }
-			catch (ArgumentException e)
+			catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
 			{
 				Console.WriteLine(e.Message);
 				continue;
