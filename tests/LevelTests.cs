@@ -242,7 +242,7 @@ public class LevelEndAndMenuTests : Play
 	{
 		Do("click English", "click Start Game", "click No");
 		Assert.False(Shows("Press the buttons to move the character"));
-		Assert.True(Shows(""));
+		Assert.False(Obj("Player").GetComponent<PlayerController>().pause);
 	}
 
 	[Fact]
