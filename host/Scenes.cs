@@ -67,7 +67,8 @@ public static class Scenes
 		player.AddComponent<PlayerController>();
 		player.AddComponent<Explode>().Ghost = ghost.transform;
 		player.AddComponent<Animator>().AddEvent("AnimState", 4, "PlayerAttacks");
-		player.AddComponent<Rigidbody2D>();
+		// The drag stands in for the ground's friction and the air; the body still passes the caps.
+		player.AddComponent<Rigidbody2D>().drag = 2;
 
 		GameObject camera = Place("Main Camera", 0, 0, "MainCamera");
 		camera.transform.parent = player.transform;

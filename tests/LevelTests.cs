@@ -12,12 +12,16 @@ public class LevelTests : Play
 	public void TouchControlsMoveJumpAttackAndPause()
 	{
 		Level("Level1Grass");
-		Do("hold " + Control("pinkRightSide"), "run 10");
-		Assert.True(body.velocity.x > 0 && Obj("Player").transform.position.x > 0);
-		Do("release", "hold " + Control("pinkLeftSide"), "run 30", "release");
+		Do("hold " + Control("pinkRightSide"), "run 40");
+		float x = Obj("Player").transform.position.x;
+		Assert.True(body.velocity.x > 2.9f && x > 0);
+		Do("release", "hold " + Control("pinkLeftSide"), "run 100");
+		Assert.True(body.velocity.x < -2.9f && Obj("Player").transform.position.x < x);
+		Do("release", "run 150");
 		Assert.Equal(-1, Obj("Player").transform.localScale.x);
+		Assert.InRange(body.velocity.x, -0.01f, 0);
 		Do("trigger Player Ground", "hold " + Control("pinkUp"), "release");
-		Assert.True(body.velocity.y > 7);
+		Assert.InRange(body.velocity.y, 7.07f, 7.08f);
 		Do("hold attackSymbol", "release");
 		Assert.True(Obj("Fireball(Clone)").rigidbody2D.velocity.x < 0);
 		Do("click " + Control("pinkPauseButton"));
@@ -34,33 +38,31 @@ public class LevelTests : Play
 		save.saveBoughtItem(1, 2);
 		save.saveBoughtItem(1, 2);
 		Do("load Level1Grass");
-		Do("hold " + Control("pinkRightSide"), "run 100", "release");
-		Assert.InRange(body.velocity.x, 4.2f, 4.41f);
-		Do("trigger Player Ground", "hold " + Control("pinkUp"), "release");
-		Assert.InRange(body.velocity.y, 9f, 9.2f);
+		Do("hold " + Control("pinkRightSide"), "run 100");
+		Assert.InRange(body.velocity.x, 4.03f, 4.23f);
+		Do("release", "trigger Player Ground", "hold " + Control("pinkUp"), "release");
+		Assert.InRange(body.velocity.y, 8.48f, 8.49f);
 	}
 
 	[Fact]
 	public void TheDoubleJumpNeedsItemTwoAndTheJetpackBurnsFuel()
 	{
 		Level("Level1Grass", "trigger Player Ground");
-		Do("hold " + Control("pinkUp"), "release");
-		body.velocity = new Vector2(0, -1);
-		Do("hold " + Control("pinkUp"), "release");
-		Assert.True(body.velocity.y < 0);
+		Do("hold " + Control("pinkUp"), "release", "run 10", "hold " + Control("pinkUp"), "release");
+		Assert.True(body.velocity.y < 4.5f);
 
 		save.saveBoughtItem(0, 0);
 		save.saveBoughtItem(0, 2);
 		Do("load Level1Grass", "trigger Player Ground");
-		Do("hold " + Control("pinkUp"), "release");
-		body.velocity = new Vector2(0, -1);
-		Do("hold " + Control("pinkUp"), "release");
-		Assert.True(body.velocity.y > 7);
+		Do("hold " + Control("pinkUp"), "release", "run 10", "hold " + Control("pinkUp"), "release");
+		Assert.InRange(body.velocity.y, 7.07f, 7.08f);
 
-		body.velocity = new Vector2(0, 0);
-		Do("hold fuelSymbol", "run 8", "release");
+		Do("run 20", "hold fuelSymbol", "run 8", "release");
 		Assert.InRange(player.fuel, 17.9f, 18.1f);
 		Assert.Equal(256 * player.fuel / 20, GUI.Controls.Find(c => c.text == "uiBarColor").rect.width, 0);
+		Do("hold fuelSymbol", "run 200", "release");
+		Assert.True(player.fuel <= 0);
+		Assert.Equal(0, GUI.Controls.Find(c => c.text == "uiBarColor").rect.width);
 	}
 
 	[Fact]
@@ -105,7 +107,7 @@ public class LevelPickupAndHazardTests : Play
 	{
 		Level("Level1Grass", "trigger Player Mob");
 		Assert.Null(Obj("Mob"));
-		Assert.InRange(Obj("Player").rigidbody2D.velocity.y, 5f, 5.1f);
+		Assert.InRange(Obj("Player").rigidbody2D.velocity.y, 4.62f, 4.63f);
 
 		Do("load Level1Grass", "hold attackSymbol", "release");
 		GameObject fireball = Obj("Fireball(Clone)");

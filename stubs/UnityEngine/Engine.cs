@@ -78,7 +78,9 @@ namespace UnityEngine
 				foreach (GameObject go in objects.ToArray())
 				{
 					Rigidbody2D body = go.GetComponent<Rigidbody2D>();
-					if (body != null && !go.destroyed) go.transform.position = go.transform.position + (Vector3)(body.velocity * Time.deltaTime);
+					if (body == null || go.destroyed) continue;
+					body.velocity = body.velocity * (1 / (1 + Time.deltaTime * body.drag));
+					go.transform.position = go.transform.position + (Vector3)(body.velocity * Time.deltaTime);
 				}
 			}
 			ForEachScript(b => Call(b, "Update"), true);

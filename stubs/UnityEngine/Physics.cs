@@ -11,6 +11,8 @@ namespace UnityEngine
 	{
 		public Vector2 velocity;
 		public float mass = 1;
+		/// <summary>Linear drag: each fixed step the velocity is divided by 1 + deltaTime * drag.</summary>
+		public float drag;
 
 		public void AddForce(Vector2 force) { AddForce(force, ForceMode2D.Force); }
 
