@@ -71,8 +71,9 @@ public class LoadScene : MonoBehaviour
 		GameInformation.earnedStarCoinsLastLevel = 0;
 		GameInformation.earnedStarTimeLastLevel = 0;
 
-		// starsLastLevelCount is set to 1, so any collected star meets the all-stars check below.
-		GameInformation.starsLastLevelCount = 1;
+		// The level's star count moves to the last-level field, so the all-stars check below needs
+		// every star of the level.
+		GameInformation.starsLastLevelCount = GameInformation.starsThisLevelCount;
 		GameInformation.starsThisLevelCount = 0;
 		GameInformation.starsColletedLastLevel = GameInformation.starsColletedThisLevel;
 		GameInformation.starsColletedThisLevel = 0;
@@ -155,8 +156,8 @@ public class LoadScene : MonoBehaviour
 		float coinIndex;
 			
 		// Example: 20 coins in the level, 10 picked up gives (20 + 10) / 40 = 0.75. A level with
-		// no coins divides by zero and gives NaN or infinity.
-		float comparasionIndex = (GameInformation.coinsLastLevelCount + GameInformation.coinsLastLevel) / (GameInformation.coinsLastLevelCount * 2f);
+		// no coins has none left to pick up and counts as 1.
+		float comparasionIndex = GameInformation.coinsLastLevelCount == 0 ? 1f : (GameInformation.coinsLastLevelCount + GameInformation.coinsLastLevel) / (GameInformation.coinsLastLevelCount * 2f);
 			
 
 		coinIndex = comparasionIndex * (mapLevelId + 1) * 1000;

@@ -157,8 +157,7 @@ public class MainMenu : MonoBehaviour
 		darkLevelSelect.button.fontSize = Screen.height / 22;
 
 		// Item 1 being owned lowers ice slipperiness, and it has to be reapplied every time the
-		// menu scene loads. Buying the item in the shop sets the friction to 1 for the rest of
-		// that visit.
+		// menu scene loads. Buying the item in the shop sets the same friction at once.
 		if(GameInformation.itemBought[1]==1) {
 			iceMaterial.friction = 0.4f;
 		} else {
@@ -1109,7 +1108,7 @@ public class MainMenu : MonoBehaviour
 						if(_stateShopId==1) {
 								// Item 1 changes the ice physics right away, so the material is
 								// updated here as well as in Start.
-								iceMaterial.friction = 1f;
+								iceMaterial.friction = 0.4f;
 						}
 					} else {
 						state = 52;

@@ -22,7 +22,7 @@ public class Parallaxing : MonoBehaviour
 
     private Vector3 previousCamPos;
 
-    //A posição da câmera no último frame
+    //The camera position that the backgrounds have caught up with
 
     // Awake é chamada antes do Start. Ótimo para referenciar entre scripts
 
@@ -79,9 +79,10 @@ public class Parallaxing : MonoBehaviour
 
         }
 
-        //Settando a posição da câmera no frame anterior
+        // previousCamPos follows the camera only by the part of its move that the backgrounds
+        // followed, so the rest of it is applied in the next frames.
 
-        previousCamPos = cam.position;
+        previousCamPos = Vector3.Lerp(previousCamPos, cam.position, smoothing * Time.deltaTime);
 
         //O parallax pode ser aumentado ou diminuiudo, pode ser modificado pra diferentes comportamentos e esse negócio.
 

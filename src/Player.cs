@@ -185,6 +185,7 @@ public class Player : MonoBehaviour
             }
             else if (rigidbody2D.velocity.y < 0 && controller.jetPack && fuel > 0)
             {
+                fuel -= 0.2f;
 
                 Yspeed = jetSpeed * controller.moving.y;
                 animator.SetInteger("AnimState", 2);

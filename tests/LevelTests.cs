@@ -177,6 +177,12 @@ public class LevelEndAndMenuTests : Play
 		Assert.Equal(fast, PlayerPrefs.GetInt("_levelScore3"));
 		Assert.True(GameInformation.scoreLastLevel < fast);
 		Assert.Equal(107, GameInformation.coinsTotal);
+
+		// With a second star in the level, taking one of them pays no star bonus.
+		Do("load Level4Grass");
+		UnityEngine.Object.Instantiate(Obj("Star"), new Vector3(9, 2, 0), Quaternion.identity);
+		Do("trigger Player Star", "trigger Player Goal");
+		Assert.Equal(0, PlayerPrefs.GetInt("_levelCollectedAllCoins5"));
 	}
 
 	[Fact]
@@ -282,8 +288,11 @@ public class LevelWorldTests : Play
 		Assert.NotEqual(24f, Obj("Platform3").transform.position.x);
 		Assert.InRange(Obj("Platform4").transform.position.x, 25.9f, 30.1f);
 		Assert.Equal(-1, Obj("Mob").transform.localScale.x);
-		float near = Obj("Background1").transform.position.x, far = Obj("Background2").transform.position.x;
-		Assert.True(near < 0 && far < near);
+		// Once the camera rests, the backgrounds have moved against it by their whole scale.
+		Do("run 300");
+		float moved = Obj("Main Camera").transform.position.x;
+		Assert.Equal(-moved, Obj("Background1").transform.position.x, 1);
+		Assert.Equal(-2 * moved, Obj("Background2").transform.position.x, 1);
 	}
 
 	[Fact]

@@ -51,7 +51,7 @@ public class StartScreenTests : Play
 		Do("click Shop", "click item2", "click Buy");
 		Assert.Equal(1000, GameInformation.coinsTotal);
 		Assert.Equal(1, PlayerPrefs.GetInt("_itemBought1"));
-		Assert.Equal(1f, ice.friction);
+		Assert.Equal(0.4f, ice.friction);
 
 		Do("click Back", "click Upgrades", "click upgrade2", "click Buy", "click Buy", "click Buy");
 		Assert.Equal(1000 - 100 - 300 - 600, GameInformation.coinsTotal);
