@@ -1303,18 +1303,18 @@ public class MainMenu : MonoBehaviour
 				if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), tamanhoBotao, "ButtonMidBlink")) {
 					state = 8;
 					// Logs how many rewarded views the player had when opening the menu.
-					GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", (float)GameInformation.adsWithReward);
+					GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", GameInformation.adsWithReward);
 				}
 			} else {
 				if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), tamanhoBotao, "ButtonMid")) {
 					state = 8;
-					GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", (float)GameInformation.adsWithReward);
+					GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", GameInformation.adsWithReward);
 				}
 			}
 		} else {
 			if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), tamanhoBotao, "ButtonMid")) {
 				state = 8;
-				GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", (float)GameInformation.adsWithReward);
+				GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", GameInformation.adsWithReward);
 			}
 		}
 	}
@@ -1394,7 +1394,7 @@ public class MainMenu : MonoBehaviour
 			Pollfish.ShowPollfish ();
 		} else {
 			state = 821;
-			GA.API.Design.NewEvent ("SurveyError:" + Application.loadedLevelName + ":coins", (float)GameInformation.coinsTotal);
+			GA.API.Design.NewEvent ("SurveyError:" + Application.loadedLevelName + ":coins", GameInformation.coinsTotal);
 		}
 	}
 	
@@ -1411,7 +1411,7 @@ public class MainMenu : MonoBehaviour
 				GameInformation.adUnityStatus = result.ToString();
 			}});
 		} else {
-			GA.API.Design.NewEvent("VideoError:"+Application.loadedLevelName + ":coins", (float)GameInformation.coinsTotal);
+			GA.API.Design.NewEvent("VideoError:"+Application.loadedLevelName + ":coins", GameInformation.coinsTotal);
 			state = 811;
 		}
 	}
@@ -1597,10 +1597,10 @@ public class MainMenu : MonoBehaviour
 						// The rank is the list index plus one, so it stays continuous across
 						// pages.
 						GUI.Label (new Rect (posX + tamX / 20, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5 / 2, tamY / 15), (i + 1).ToString());
-						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 / 2, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5 + (tamX - tamX / 20 * 2) / 5 / 2, tamY / 15), vectorRecord [1].ToString ());
-						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 * 2, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), vectorRecord [2].ToString ());
-						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 * 3, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), vectorRecord [3].ToString ());
-						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 * 4, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), vectorRecord [0].ToString ());
+						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 / 2, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5 + (tamX - tamX / 20 * 2) / 5 / 2, tamY / 15), vectorRecord [1]);
+						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 * 2, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), vectorRecord [2]);
+						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 * 3, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), vectorRecord [3]);
+						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 * 4, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), vectorRecord [0]);
 					}
 					linePos++;
 				}
@@ -1629,8 +1629,8 @@ public class MainMenu : MonoBehaviour
 						// Facebook records are tab-separated: [0] name, [1] score.
 						vectorRecord = GameInformation.playerScoreFacebook [i].Split ('\t');
 						GUI.Label (new Rect (posX + tamX / 20, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), (i + 1).ToString());
-						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5 * 3, tamY / 15), vectorRecord [0].ToString ());
-						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 * 4, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), vectorRecord [1].ToString ());
+						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5 * 3, tamY / 15), vectorRecord [0]);
+						GUI.Label (new Rect (posX + tamX / 20 + (tamX - tamX / 20 * 2) / 5 * 4, posY + tamY / 8 * 2 + tamY / 50 + scaleYLine, (tamX - tamX / 20 * 2) / 5, tamY / 15), vectorRecord [1]);
 					}
 					linePos++;
 				}
@@ -1689,7 +1689,7 @@ public class MainMenu : MonoBehaviour
 		GUI.Label (new Rect (posX + tamX / 20f, posY , tamX - tamX / 20f * 2, tamY - tamY / 3f), strings.askFreeCoins [GameInformation.language]);
 		if (GUI.Button (new Rect (posX + tamX / 20f, posY + tamY/3*2 - tamY/10, (tamX - tamX / 20f * 3) / 2, tamY / 3f), strings.yes [GameInformation.language])) {
 			state = 8;
-			GA.API.Design.NewEvent("NoCoinsEnterFreeCoinsMenu:"+Application.loadedLevelName + ":coins", (float)GameInformation.coinsTotal);
+			GA.API.Design.NewEvent("NoCoinsEnterFreeCoinsMenu:"+Application.loadedLevelName + ":coins", GameInformation.coinsTotal);
 		}
 		if (GUI.Button (new Rect (posX + (tamX - tamX / 20f * 3) / 2 + tamX / 20f*2, posY + tamY/3*2 - tamY/10, (tamX - tamX / 20f * 3) / 2, tamY / 3f), strings.no [GameInformation.language])) {
 			state = 51;
