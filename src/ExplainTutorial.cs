@@ -45,7 +45,7 @@ public class ExplainTutorial : MonoBehaviour {
 		if(_stage == 0) {
 			// Reasserted every frame while asking, so GameUI stays blocked until an answer sets it
 			// false.
-			base.GetComponent<GameUI>().tutorialBlock = true;
+			GetComponent<GameUI>().tutorialBlock = true;
 		}
         if (_stage == 1 && target != null && target.GetComponent<PlayerController>().moving.x != 0)
         {
@@ -74,7 +74,7 @@ public class ExplainTutorial : MonoBehaviour {
 		if(_stage == 6) {
 		   // Stays in the star explanation until GameUI leaves end state 0. Stage 7 then hides all
 		   // tutorial GUI.
-		   if(base.GetComponent<GameUI>()._stateEnd == 0) {
+		   if(GetComponent<GameUI>()._stateEnd == 0) {
 			  return;
 		   } else {
 			  _stage = 7;
@@ -118,13 +118,13 @@ public class ExplainTutorial : MonoBehaviour {
 		// example, with w=800 each button is 340 wide, at x+40 and x+420.
 		if(GUI.Button(new Rect(x+w/20,y+h/3,(w - w/20*3)/2, h/3), strings.yes[GameInformation.language])) {
 			_stage = 1;
-			base.GetComponent<GameUI>().tutorialBlock = false;
+			GetComponent<GameUI>().tutorialBlock = false;
 			setPauseFalse();
 		}
 		
 		if(GUI.Button(new Rect(x+(w - w/20*3)/2+w/20*2,y+h/3,(w - w/20*3)/2,h/3),strings.no[GameInformation.language])) {
 			_stage = -1;
-			base.GetComponent<GameUI>().tutorialBlock = false;
+			GetComponent<GameUI>().tutorialBlock = false;
 			setPauseFalse();
 		}
 	}

@@ -79,14 +79,13 @@ public class Explode : MonoBehaviour {
     public void OnExplode(GameObject target)
     {
         playerAlive = false;
-        Transform parT = transform;
         // The ghost spawns and death is recorded only once, even if several deadly hits arrive.
         if (!deathanimation)
         {
-            Instantiate(Ghost, parT.position, Quaternion.identity);
+            Instantiate(Ghost, transform.position, Quaternion.identity);
 
             deathanimation = true;
-            parT.GetComponent<Player>().dead = true;
+            GetComponent<Player>().dead = true;
             // The killer's object name is saved for later screens.
             GameInformation.diedLastLevel = target.name;
         }

@@ -59,7 +59,7 @@ public class Star : MonoBehaviour
             GameInformation.DebugC += GameInformation.DebugR * 5;
             GameInformation.starsColletedThisLevel++;
             // Setting done blocks repeat pickups while the star is still visible.
-            done = true; ;
+            done = true;
 
         }
 

@@ -53,8 +53,6 @@ public class TreasureCoin : MonoBehaviour {
         for (int i = 0; i < totalCoins; i++)
         { 
 
-            Vector3 v1 = tt.TransformPoint(0, -100, 0); 
-
             Coins go = Instantiate(coins, tt.position, Quaternion.identity) as Coins;
 
             // Each coin gets a random sideways push between -50 and 49 and an upward push between
