@@ -72,9 +72,9 @@ public class ExplainTutorial : MonoBehaviour {
 		}
 
 		if(_stage == 6) {
-		   // Stays in the star explanation until GameUI leaves end state 0. Stage 7 then hides all
+		   // Stays in the star explanation until GameUI leaves the end menu. Stage 7 then hides all
 		   // tutorial GUI.
-		   if(GetComponent<GameUI>()._stateEnd == 0) {
+		   if(GetComponent<GameUI>()._stateEnd == state.endMenu) {
 			  return;
 		   } else {
 			  _stage = 7;

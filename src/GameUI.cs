@@ -1108,15 +1108,15 @@ public void saveDataRestartorChangeLevel () {
 	GameInformation.starsColletedThisLevel = 0;
 	GameInformation.coinsThisLevelCount = 0;
 
-	int allow = 1;
+	int multiply = 1;
 
 	if (GameInformation.itemBought [3] == 1) {
-		allow = 2;
+		multiply = 2;
 	}
 
 	// The doubling item multiplies what is added to the total, not coinsLastLevel itself. For
 	// example, 12 coins with item 3 owned adds 24 to the total, while coinsLastLevel stays 12.
-	int coinsWithMult = GameInformation.coinsLastLevel * allow;
+	int coinsWithMult = GameInformation.coinsLastLevel * multiply;
 
 	loadSaveData.addCoinsTotal(coinsWithMult);
 }

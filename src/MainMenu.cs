@@ -1286,33 +1286,33 @@ public class MainMenu : MonoBehaviour
 		
 		GUI.skin = mainMenu;
 		
-		string tamanhoBotao = string.Empty;
+		string buttonText = string.Empty;
 		// A ready survey takes precedence in the label, because it pays 750 against 300 for a
 		// video.
 		if (GameInformation.pollfishStatus=="SurveyReceived") {
-			tamanhoBotao = "750+ " + strings.freeCoins [GameInformation.language];
+			buttonText = "750+ " + strings.freeCoins [GameInformation.language];
 		} else if (GameInformation.adColonyStatus=="VideoReceived" || GameInformation.adUnityStatus=="VideoReceived") {
-			tamanhoBotao = "300+ " + strings.freeCoins [GameInformation.language];
+			buttonText = "300+ " + strings.freeCoins [GameInformation.language];
 		}else {
-			tamanhoBotao = strings.freeCoins [GameInformation.language];
+			buttonText = strings.freeCoins [GameInformation.language];
 		}
 		if (GameInformation.adColonyStatus == "VideoReceived" || GameInformation.adUnityStatus == "VideoReceived" || GameInformation.pollfishStatus == "SurveyReceived") {
 			// Switches style every second of Time.time (on for [0,1), off for [1,2)) to make the
 			// button blink.
 			if (Time.time % 2 < 1) {
-				if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), tamanhoBotao, "ButtonMidBlink")) {
+				if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), buttonText, "ButtonMidBlink")) {
 					state = 8;
 					// Logs how many rewarded views the player had when opening the menu.
 					GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", GameInformation.adsWithReward);
 				}
 			} else {
-				if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), tamanhoBotao, "ButtonMid")) {
+				if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), buttonText, "ButtonMid")) {
 					state = 8;
 					GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", GameInformation.adsWithReward);
 				}
 			}
 		} else {
-			if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), tamanhoBotao, "ButtonMid")) {
+			if (GUI.Button (new Rect (Screen.width - tamX - tamX / 20, posY, tamX, tamY), buttonText, "ButtonMid")) {
 				state = 8;
 				GA.API.Design.NewEvent ("ButtonFreeCoins:" + Application.loadedLevelName + ":AdsWithReward", GameInformation.adsWithReward);
 			}

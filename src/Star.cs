@@ -11,7 +11,7 @@ public class Star : MonoBehaviour
     bool done;
 
     bool done2;
-    bool done3;
+    bool spinStarted;
     float time;
 
 
@@ -33,10 +33,10 @@ public class Star : MonoBehaviour
         // then removes itself.
         if (done && !done2)
         {
-            if (!done3)
+            if (!spinStarted)
             {
 
-                done3 = true;
+                spinStarted = true;
                 time = Time.time;
             }
             transform.RotateAround(new Vector3(0,1,0), 20 * Time.deltaTime);
