@@ -517,9 +517,8 @@ public void endMenu() {
 	GUI.DrawTexture (new Rect(posX+tamX/30*2, posY+tamY/7+tamY/2 + tamY/30*2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2), uiCoin);
 
 	GUI.skin = menuTextLeft;
-	// Kept in integer-like ratios of 210: x = posX + tamX/10 + tamY*2/21, y = posY + tamY*149/210.
-	// For example, with posX 100, tamX 500, tamY 420, posY 210, x = 190 and y = 508.
-	GUI.Label (new Rect(((posX*210)+(tamX*21)+(tamY*20))/210, ((posY*210)+(tamY*149))/210, ((tamX*21)-(tamY*4))/42, (tamY*2)/21), " "+strings.coins[GameInformation.language]);
+	// Each label starts a tamX/30 gap right of its icon, level with it and as tall.
+	GUI.Label (new Rect(posX+tamX/30*3 + (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, posY+tamY/7+tamY/2 + tamY/30*2, tamX/2 - (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2), " "+strings.coins[GameInformation.language]);
 
 	if (GameInformation.sex == 0) {
 		GUI.skin = blueMenu;
@@ -534,25 +533,25 @@ public void endMenu() {
 	}
 
 	if (GameInformation.bonusStars == 0) {
-		GUI.Label (new Rect(((posX*210)+(tamX*21)+(tamY*20))/210, ((posY*210)+(tamY*149))/210, ((tamX*21)-(tamY*4))/42, (tamY*2)/21), ""+mult+"  "+ GameInformation.coinsLastLevel+" / "+GameInformation.coinsLastLevelCount);
+		GUI.Label (new Rect(posX+tamX/30*3 + (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, posY+tamY/7+tamY/2 + tamY/30*2, tamX/2 - (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2), ""+mult+"  "+ GameInformation.coinsLastLevel+" / "+GameInformation.coinsLastLevelCount);
 	} else {
-		GUI.Label (new Rect(((posX*210)+(tamX*21)+(tamY*20))/210, ((posY*210)+(tamY*149))/210, ((tamX*21)-(tamY*4))/42, (tamY*2)/21), ""+mult+"  BONUS: +"+GameInformation.bonusStars.ToString()+"   "+GameInformation.coinsLastLevel+" / "+GameInformation.coinsLastLevelCount);
+		GUI.Label (new Rect(posX+tamX/30*3 + (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, posY+tamY/7+tamY/2 + tamY/30*2, tamX/2 - (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2), ""+mult+"  BONUS: +"+GameInformation.bonusStars.ToString()+"   "+GameInformation.coinsLastLevel+" / "+GameInformation.coinsLastLevelCount);
 	}
 
 	GUI.DrawTexture (new Rect(posX+tamX/30*2, posY+tamY/7+tamY/2 + tamY/30*3 + (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2), uiTime);
 
 	GUI.skin = menuTextLeft;
-	GUI.Label (new Rect(((posX*210)+(tamX*21)+(tamY*20))/210, ((tamY*176)+(posY*210))/210, ((tamX*21)-(tamY*4))/42, (tamY*2)/21), " "+strings.time[GameInformation.language]);
+	GUI.Label (new Rect(posX+tamX/30*3 + (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, posY+tamY/7+tamY/2 + tamY/30*3 + (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, tamX/2 - (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2), " "+strings.time[GameInformation.language]);
 
 	if (GameInformation.sex == 0) {
 		GUI.skin = blueMenu;
 	} else {
 		GUI.skin = pinkMenu;
 	}
-	GUI.Label (new Rect(((posX*210)+(tamX*21)+(tamY*20))/210, ((tamY*176)+(posY*210))/210, ((tamX*21)-(tamY*4))/42, (tamY*2)/21), GameInformation.timeLastLevel+" / "+GameInformation.levelMaxTime[mapLevelId]);
+	GUI.Label (new Rect(posX+tamX/30*3 + (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, posY+tamY/7+tamY/2 + tamY/30*3 + (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, tamX/2 - (tamY - (tamY/7+tamY/2 + tamY/30*5))/2, (tamY - (tamY/7+tamY/2 + tamY/30*5))/2), GameInformation.timeLastLevel+" / "+GameInformation.levelMaxTime[mapLevelId]);
 
 	GUI.skin = mainMenu;
-	if (GUI.Button(new Rect(((posX*15)+(tamX*10))/15, posY + tamY/7, tamX*3/10, tamY/6), strings.nextLevel[GameInformation.language])) {
+	if (GUI.Button(new Rect(posX+tamX/30*2+tamX*3/5, posY + tamY/7, tamX*3/10, tamY/6), strings.nextLevel[GameInformation.language])) {
 		setPauseFalse ();
 		// Level 19 is the last index, so its "next" button reloads the same level instead of
 		// reading past the end of the name list.
@@ -567,31 +566,31 @@ public void endMenu() {
 	} else {
 		GUI.skin = pinkMenu;
 	}
-	if (GUI.Button(new Rect(((posX*15)+(tamX*10))/15, posY + tamY/7 + tamY/6 + tamY/40, tamX*3/10, tamY/7), strings.restartGame[GameInformation.language])) {
+	if (GUI.Button(new Rect(posX+tamX/30*2+tamX*3/5, posY + tamY/7 + tamY/6 + tamY/40, tamX*3/10, tamY/7), strings.restartGame[GameInformation.language])) {
 		setPauseFalse ();
 		Application.LoadLevel(Application.loadedLevel);
 	}
-	if (GUI.Button(new Rect(((posX*15)+(tamX*10))/15, posY + tamY/7 + tamY/6*2 + tamY/40, tamX*3/10, tamY/7), strings.selectLevel[GameInformation.language])) {
+	if (GUI.Button(new Rect(posX+tamX/30*2+tamX*3/5, posY + tamY/7 + tamY/6*2 + tamY/40, tamX*3/10, tamY/7), strings.selectLevel[GameInformation.language])) {
 		_stateEnd = state.selectLevel;
 	}
 	// Blinks the shop button once per 2 seconds of game time by swapping to the "LightButton"
 	// style. It only does so when upgrades 1 and 2 are both unbought, and only the light variant
 	// logs the analytics event.
 	if (Time.time%2 < 1 && GameInformation.upgradeBought [1] <= 0 && GameInformation.upgradeBought [2] <= 0) {
-		if (GUI.Button(new Rect(((posX*15)+(tamX*10))/15, posY + tamY/7 + tamY/6*3 + tamY/40, tamX*3/10, tamY/7), strings.shop[GameInformation.language], "LightButton")) {
+		if (GUI.Button(new Rect(posX+tamX/30*2+tamX*3/5, posY + tamY/7 + tamY/6*3 + tamY/40, tamX*3/10, tamY/7), strings.shop[GameInformation.language], "LightButton")) {
 			setPauseFalse ();
 			GameInformation.menuBackShop = 1;
 			GA.API.Design.NewEvent ("Shop:"+Application.loadedLevelName + ":coins", GameInformation.coinsTotal);
 			Application.LoadLevel("StartScreen");
 		}
 	} else {
-		if (GUI.Button(new Rect(((posX*15)+(tamX*10))/15, posY + tamY/7 + tamY/6*3 + tamY/40, tamX*3/10, tamY/7), strings.shop[GameInformation.language])) {
+		if (GUI.Button(new Rect(posX+tamX/30*2+tamX*3/5, posY + tamY/7 + tamY/6*3 + tamY/40, tamX*3/10, tamY/7), strings.shop[GameInformation.language])) {
 			setPauseFalse ();
 			GameInformation.menuBackShop = 1;
 			Application.LoadLevel("StartScreen");
 		}
 	}
-	if (GUI.Button(new Rect(((posX*15)+(tamX*10))/15, posY + tamY/7 + tamY/6*4 + tamY/40, tamX*3/10, tamY/7), strings.mainMenu[GameInformation.language])) {
+	if (GUI.Button(new Rect(posX+tamX/30*2+tamX*3/5, posY + tamY/7 + tamY/6*4 + tamY/40, tamX*3/10, tamY/7), strings.mainMenu[GameInformation.language])) {
 		setPauseFalse ();
 		Application.LoadLevel("StartScreen");
 	}
